@@ -168,7 +168,7 @@ public class FPS : MonoBehaviour {
 	
 	GameObject prefab_bullet;
 	
-	Timer gameTimer;
+	GameTimer gameTimer;
 	
 	bool isReloading;
 	
@@ -374,6 +374,8 @@ public class FPS : MonoBehaviour {
 			a.SetPlayer(this.gameObject.GetComponent<FPS>());
 		}
 		GameConstants.totalKills = PlayerPrefs.GetInt("totalkills",0);
+		GameConstants.totalCash = PlayerPrefs.GetInt("totalcash",0);
+		healthBars = GameObject.FindGameObjectsWithTag("HealthBar");
 		GameObject hs = GameObject.Find("HeadshotText").gameObject;
 		hs.renderer.material.color = new Color(1,1,1,0);
 		
@@ -643,7 +645,7 @@ public class FPS : MonoBehaviour {
 	}
 	
 	public void playerGoAttacked() {
-		gameTimer.pause();
+		gameTimer.Pause();
 	}
 	
 	public void MissionFailed() {
@@ -657,7 +659,7 @@ public class FPS : MonoBehaviour {
 		audio_gamePlayBackgroundMusic.loop = false;
 		audio_gamePlayBackgroundMusic.Play ();
 		
-		gameTimer.pause();
+		gameTimer.Pause();
 		gameOverDialog.Show(false);
 		gameOverDialog.SetHeadshotText(totalHeadshots);
 		
@@ -846,7 +848,7 @@ public class FPS : MonoBehaviour {
 	}
 	
 	public void StartGameNowEvent(int s) {
-		gameTimer.StartTimer();
+		gameTimer.StartTime();
 		
 		GameConstants.isGameStarted = true;
 	}
@@ -880,7 +882,7 @@ public class FPS : MonoBehaviour {
 			Main_Text_Score.SetActive(true);
 			
 			text_time.gameObject.SetActive (true);
-			gameTimer.pause();
+			gameTimer.Pause();
 			if (audio_slowBullet.isPlaying) {
 				audio_slowBullet.Stop();
 			}
@@ -920,7 +922,7 @@ public class FPS : MonoBehaviour {
 			
 			TextMesh priceText = objectiveDialog.transform.GetChild (3).gameObject.GetComponent<TextMesh> ();
 			priceText.text = GameConstants.currentObjectivePrice.ToString ("n0");
-			gameTimer.pause ();
+			gameTimer.Pause ();
 			if (audio_slowBullet.isPlaying) {
 				audio_slowBullet.Stop ();
 			}
@@ -964,7 +966,7 @@ public class FPS : MonoBehaviour {
 			text_time.gameObject.SetActive (true);
 			pause_objective_text.gameObject.SetActive (false);
 			
-			gameTimer.resume();
+			gameTimer.Resume();
 			
 			objectiveDialog.SetActive (false);
 			
@@ -988,6 +990,7 @@ public class FPS : MonoBehaviour {
 	}
 	
 	public void MainMenuButton_OnClick(GameObject sender) {
+		Time.timeScale = 1;
 		PlayButtonSound();
 		
 		Application.LoadLevel("MainMenu");
@@ -1008,7 +1011,7 @@ public class FPS : MonoBehaviour {
 			text_time.gameObject.SetActive (true);
 			pause_objective_text.gameObject.SetActive (false);
 			
-			gameTimer.resume();
+			gameTimer.Resume();
 			
 			GameObject[] m_Areas = GameObject.FindGameObjectsWithTag("Area");
 			
@@ -1660,6 +1663,7 @@ public class FPS : MonoBehaviour {
 	
 	void zoomIn() {
 		isZoomIn = true;
+		SetFireEnable(true);
 		
 		ZoomInCompleteEvent();
 	}
@@ -1817,10 +1821,10 @@ public class FPS : MonoBehaviour {
 		return rect.Contains(touch);
 	}
 	
-	Timer CreateTimer(int delay_)
+	GameTimer CreateTimer(int delay_)
 	{
 		GameObject timerCopy = (GameObject)Instantiate(prefab_timer, Vector3.zero, Quaternion.identity);
-		Timer timer = (Timer)timerCopy.GetComponent("Timer");
+		GameTimer timer = (GameTimer)timerCopy.GetComponent("GameTimer");
 		timer.SetTimeDuration(delay_);
 		
 		return timer;

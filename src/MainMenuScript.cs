@@ -90,6 +90,7 @@ public class MainMenuScript : MonoBehaviour {
 		GooglePlayCenterWrapper.onSignInSucceededEvent += onSignInSucceededEventListener;
 		// Unity ***:Locked Mission Dialog 
 		lockedMissionDialog = GameObject.Find ("LockedMissionDialog");
+		lockedMissionDialog.transform.FindChild ("OkButton").GetComponent<DialogButton> ().TouchDown_Click_Event += lockedMissionOkButton_OnClickListener;
 		
 		
 		
