@@ -139,7 +139,7 @@ namespace UnityEngine
 				if (m == null || !(c is MonoBehaviour))
 					continue;
 				ParameterInfo[] p = m.GetParameters();
-				object result = m.Invoke(c, p.Length == 0 ? null : new object[] { value == null ? null : Convert.ChangeType(value, p[0].ParameterType) });
+				object result = m.Invoke(c, p.Length == 0 ? null : new object[] { value == null || p[0].ParameterType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, p[0].ParameterType) });
 				if (result is IEnumerator)
 					((MonoBehaviour)c).StartCoroutine((IEnumerator)result);
 			}

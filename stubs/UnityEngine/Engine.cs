@@ -101,10 +101,13 @@ namespace UnityEngine
 			g.transform.parent = null;
 		}
 
-		public static void Broadcast(string methodName)
+		public static List<GameObject> All() { return new List<GameObject>(objects); }
+
+		public static void Broadcast(string methodName, object value)
 		{
-			foreach (MonoBehaviour b in Behaviours())
-				Call(b, methodName);
+			foreach (GameObject g in All())
+				if (g.activeInHierarchy)
+					g.SendMessage(methodName, value);
 		}
 
 		static List<MonoBehaviour> Behaviours()
