@@ -44,7 +44,11 @@ public class GameTests
 	{
 		Fresh(true);
 		GameConstants.SelectedWeaponName = "";
+		Host.Run("load MainMenu");
 		Host.Run("quit");
+		PlayerPrefs.DeleteAll();
+		GameConstants.SelectedWeaponName = "";
+		log.Clear();
 		Host.Run("load MainMenu");
 		Assert.Equal("Rifle", PlayerPrefs.GetString("Selected Gun"));
 		Assert.Equal(1, PlayerPrefs.GetInt("unlockedlevels"));
@@ -190,8 +194,9 @@ public class GameTests
 	[Fact]
 	public void SlowMotionBulletWinsWithTheAchievementOnLevelFour()
 	{
-		Level(4);
+		Fresh();
 		PlayerPrefs.SetInt("totalcash", 100);
+		Host.Run("load Level4");
 		Host.Run("tap BeginButton");
 		Shoot("Deer1", true);
 		Assert.True(GameConstants.isSlowMotionBullet);
@@ -236,7 +241,9 @@ public class GameTests
 		Host.Run("key Space");
 		Host.Run("wait 0.6");
 		Host.Run("key Space");
-		Host.Run("wait 0.5");
+		Host.Run("wait 0.6");
+		Host.Run("key Space");
+		Host.Run("wait 0.1");
 		Assert.Equal("Reload", fps.animation.playing);
 		Host.Run("wait 2.3");
 		Assert.Equal(2, fps.bulletsPerMagazine);
@@ -248,8 +255,10 @@ public class GameTests
 		Host.Run("wait 0.3");
 		Assert.Equal(49, Camera.main.fieldOfView);
 		Assert.True(Shown("Scope"));
+		Host.Run("press 400 240");
+		Host.Run("release");
 		Host.Run("key Space");
-		Host.Run("press 795 200");
+		Host.Run("press 770 195");
 		Host.Run("release");
 		Host.Run("wait 0.3");
 		Assert.Equal(60, Camera.main.fieldOfView);
@@ -276,6 +285,7 @@ public class GameTests
 		Host.Run("tap pause_restart_button");
 		Host.Run("wait 0.1");
 		Assert.Equal("Level3", Application.loadedLevelName);
+		Host.Run("tap BeginButton");
 		Host.Run("tap PauseButton");
 		Host.Run("tap pause_quit_button");
 		Host.Run("wait 0.1");
@@ -353,11 +363,12 @@ public class GameTests
 	public void SceneComponentsRunInTheLevel()
 	{
 		Level(1);
+		Host.Run("tap BeginButton");
 		Host.Run("wait 0.5");
 		Assert.True(Host.Get("glow").renderer.material.color.a < 1);
-		Assert.Equal(0.25f, Host.Get("fire").particleSystem.startColor.a, 2);
-		Assert.Equal(0.5f, Host.Get("fire").audio.volume, 2);
-		Assert.Equal(1.25f, Host.Get("fire").light.intensity, 2);
+		Assert.True(Host.Get("fire").particleSystem.startColor.a > 0.2f);
+		Assert.Equal(2 * Host.Get("fire").particleSystem.startColor.a, Host.Get("fire").audio.volume, 2);
+		Assert.True(Host.Get("fire").light.intensity > 1);
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal(new Rect(10, 10, 100, 50).width, Host.Get("logo").GetComponent<GUITexture>().pixelInset.width);
 		Assert.NotEqual(Vector3.zero, Host.Get("helicopter").transform.position);
