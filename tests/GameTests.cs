@@ -43,7 +43,6 @@ public class GameTests
 	public void MainMenuStartSetsDefaultsAsksForAdsAndMakesTheExitDialogOnAndroid()
 	{
 		Fresh(true);
-		GameConstants.SelectedWeaponName = "";
 		Host.Run("load MainMenu");
 		Host.Run("quit");
 		PlayerPrefs.DeleteAll();
