@@ -250,7 +250,14 @@ public static class Host
 				Get(arg).SendMessage("OnMouseDown");
 			Engine.Step(Frame);
 			break;
-		case "send": string[] m = arg.Split(' '); Get(m[0]).SendMessage(m[1], m.Length > 2 ? m[2] : null); Engine.Step(Frame); break;
+		case "send":
+			string[] m = arg.Split(' ');
+			if (m.Length > 1 && m[1].Contains("Purchase"))
+				Console.WriteLine("a purchase result comes from billing only");
+			else if (Named(m[0]) != null)
+				Get(m[0]).SendMessage(m[1], m.Length > 2 ? m[2] : null);
+			Engine.Step(Frame);
+			break;
 		case "key":
 			KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), arg);
 			Input.keysHeld.Add(key);
@@ -261,8 +268,8 @@ public static class Host
 			Engine.Step(Frame);
 			break;
 		case "press": Press(arg); break;
-		case "release": Input.touches.Clear(); Input.mouseHeld = false; Engine.Step(Frame); break;
-		case "aim": Aim(Get(arg).transform.position + new Vector3(0, 1, 0)); Engine.Step(Frame); break;
+		case "release": Phase(TouchPhase.Ended); Input.mouseHeld = false; Engine.Step(Frame); Input.touches.Clear(); break;
+		case "aim": AimAt(arg); Engine.Step(Frame); break;
 		case "wait": Wait(float.Parse(arg)); break;
 		case "show": Show(arg); break;
 		case "pref": Console.WriteLine(arg + " = " + (PlayerPrefs.HasKey(arg) ? PlayerPrefs.GetString(arg, PlayerPrefs.GetInt(arg) + "") : "(unset)")); break;
@@ -271,7 +278,7 @@ public static class Host
 		case "resume": Engine.Broadcast("OnApplicationResume", null); break;
 		case "quit": Engine.Broadcast("OnApplicationQuit", null); break;
 		case "": break;
-		default: Console.WriteLine("commands: load SCENE, tap NAME, key KEY, press X Y, release, aim NAME, wait S, show NAME, pref KEY, weapon NAME, send NAME METHOD [ARG], pause, resume, quit"); break;
+		default: Console.WriteLine("commands: load SCENE, tap NAME, key KEY, press X Y, release, aim NAME [head], wait S, show NAME, pref KEY, weapon NAME, send NAME METHOD [ARG], pause, resume, quit"); break;
 		}
 	}
 
@@ -287,8 +294,40 @@ public static class Host
 		}
 		Engine.Step(Frame);
 		Input.mouseDown = false;
+		Phase(TouchPhase.Stationary);
+	}
+
+	// Every touch held goes on in the phase, as on a device from one frame to the next.
+	static void Phase(TouchPhase phase)
+	{
 		for (int i = 0; i < Input.touches.Count; i++)
-			Input.touches[i] = new Touch { position = Input.touches[i].position, phase = TouchPhase.Stationary };
+			Input.touches[i] = new Touch { position = Input.touches[i].position, phase = phase };
+	}
+
+	// The object NAME; when it is not in the scene, says so and gives null.
+	static GameObject Named(string name)
+	{
+		GameObject g = Get(name);
+		if (g == null)
+			Console.WriteLine(name + " is not in the scene");
+		return g;
+	}
+
+	// "NAME" aims at the object's body, one unit above its origin; "NAME head" at its Head collider.
+	static void AimAt(string arg)
+	{
+		string[] w = arg.Split(' ');
+		GameObject target = Named(w[0]);
+		if (target == null)
+			return;
+		if (w.Length > 1 && w[1] == "head") {
+			GameObject head = Engine.All().Find(g => g.name == "Head" && g.transform.root == target.transform);
+			if (head == null)
+				Console.WriteLine(w[0] + " has no head");
+			else
+				Aim(head.transform.position);
+		} else
+			Aim(target.transform.position + new Vector3(0, 1, 0));
 	}
 
 	// Turns the main camera so that the crosshair's ray (the FPS viewport point) passes through the point.
@@ -307,11 +346,9 @@ public static class Host
 
 	static void Show(string name)
 	{
-		GameObject g = Get(name);
-		if (g == null) {
-			Console.WriteLine(name + ": not in the scene");
+		GameObject g = Named(name);
+		if (g == null)
 			return;
-		}
 		TextMesh text = g.GetComponent<TextMesh>();
 		Console.WriteLine(name + ": " + (g.activeInHierarchy ? "shown" : "hidden") + (text != null ? " \"" + text.text + "\"" : ""));
 	}

@@ -34,7 +34,7 @@ public class GameTests
 
 	static void Shoot(string animal, bool head = false)
 	{
-		Host.Aim(Host.Get(animal).transform.position + (head ? new Vector3(0, 1.6f, -0.8f) : new Vector3(0, 1, 0)));
+		Host.Run("aim " + animal + (head ? " head" : ""));
 		Host.Run("key Space");
 		Host.Run("wait 0.2");
 	}
@@ -135,6 +135,8 @@ public class GameTests
 		Assert.Contains("[billing] PurchaseItem(" + AdNetworkID_Android.PACKAGE_NAME + ".offer2) failed: not paid", log);
 		Assert.False(GameConstants.purchasingWeapon);
 		Assert.Equal(12345, PlayerPrefs.GetInt("totalcash"));
+		Host.Run("send MoreScene PurchaseSuccessful " + AdNetworkID_Android.PACKAGE_NAME + ".offer4");
+		Assert.Equal("12,345", Text("text_total_cash"));
 		Host.Get("MoreScene").SendMessage("PurchaseSuccessful", AdNetworkID_Android.PACKAGE_NAME + ".offer4");
 		Assert.Equal("62,345", Text("text_total_cash"));
 		Host.Run("key Escape");
@@ -188,6 +190,21 @@ public class GameTests
 		Assert.True(Shown("gameover_complete_bg"));
 		Assert.Equal(500, PlayerPrefs.GetInt("totalcash"));
 		Assert.Equal(2, PlayerPrefs.GetInt("unlockedlevels"));
+	}
+
+	[Fact]
+	public void FireButtonTouchOnAndroidFiresUntilLifted()
+	{
+		Level(1, "Rifle", true);
+		Host.Run("tap BeginButton");
+		Host.Run("aim Dirt");
+		Host.Run("press 720 50");
+		Host.Run("release");
+		Host.Run("wait 1");
+		Assert.Equal("9", Text("Current_Bullet_Num"));
+		Host.Run("press 720 50");
+		Host.Run("wait 0.5");
+		Assert.True(int.Parse(Text("Current_Bullet_Num")) < 8);
 	}
 
 	[Fact]
@@ -371,6 +388,8 @@ public class GameTests
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal(new Rect(10, 10, 100, 50).width, Host.Get("logo").GetComponent<GUITexture>().pixelInset.width);
 		Assert.NotEqual(Vector3.zero, Host.Get("helicopter").transform.position);
+		Host.Run("send nosuch OnCollisionEnter");
+		Host.Run("aim nosuch");
 		Host.Run("send helicopter OnCollisionEnter");
 		Assert.True(Host.Get("helicopter").audio.isPlaying);
 		OilTank tank = Host.Get("oil tank").GetComponent<OilTank>();
