@@ -252,10 +252,11 @@ public static class Host
 			break;
 		case "send":
 			string[] m = arg.Split(' ');
-			if (m.Length > 1 && m[1].Contains("Purchase"))
+			GameObject to = Named(m[0]);
+			if (m[1].Contains("Purchase"))
 				Console.WriteLine("a purchase result comes from billing only");
-			else if (Named(m[0]) != null)
-				Get(m[0]).SendMessage(m[1], m.Length > 2 ? m[2] : null);
+			else if (to != null)
+				to.SendMessage(m[1], m.Length > 2 ? m[2] : null);
 			Engine.Step(Frame);
 			break;
 		case "key":
