@@ -2,7 +2,7 @@
  * Draws a countdown bar with OnGUI and measures elapsed play time as Time.timeSinceLevelLoad minus
  * the start time minus the time spent paused. StartTime resets and starts the timer.
  * SetTimeDuration sets both the bar's shrink rate and the interval Toggle uses. Pause and Resume
- * add up the paused time. The textures and the bar rectangle are set up in the constructor, so
+ * add up the paused time. The textures and the bar rectangle are set up in Awake, so
  * SetTimeDuration and the drawing code depend on those loads.
  */
 using UnityEngine;
@@ -39,7 +39,7 @@ public class GameTimer : MonoBehaviour
 
 				Rect timebar_rect;
 
-				public GameTimer()
+				void Awake()
 				{
 						texture_gameplay_timebar_clock = (Texture2D)Resources.Load("GamePlay/timebar_clock", typeof(Texture2D)); 
 						texture_gameplay_timebar = (Texture2D)Resources.Load("GamePlay/timebar", typeof(Texture2D)); 

@@ -123,7 +123,9 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			T c = new T();
+			Engine.constructing = true;
+			T c;
+			try { c = new T(); } finally { Engine.constructing = false; }
 			c.gameObject = this;
 			components.Add(c);
 			if (!Engine.building && activeInHierarchy)

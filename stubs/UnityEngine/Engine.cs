@@ -13,7 +13,7 @@ namespace UnityEngine
 		internal static List<KeyValuePair<float, Object>> destroys = new List<KeyValuePair<float, Object>>();
 		static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static Dictionary<string, Object> assets = new Dictionary<string, Object>();
-		internal static bool building;
+		internal static bool building, constructing;
 		internal static string pendingLevel;
 		public static Action<string> output = Console.WriteLine;
 
@@ -27,7 +27,12 @@ namespace UnityEngine
 			assets[path] = asset;
 		}
 
-		internal static Object Asset(string path) { Object a; assets.TryGetValue(path, out a); return a; }
+		internal static Object Asset(string path)
+		{
+			if (constructing)
+				throw new InvalidOperationException("Load is not allowed to be called from a MonoBehaviour constructor");
+			Object a; assets.TryGetValue(path, out a); return a;
+		}
 
 		public static void Load(string name)
 		{
