@@ -20,7 +20,7 @@ public class MainMenuTouchScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		if(Input.touchCount > 0 && !isTouched) {
+		if(Input.touchCount > 0) {
 			
 			     touch2Watch = Input.GetTouch(0);
 			     isTouched = true;
@@ -34,7 +34,7 @@ public class MainMenuTouchScript : MonoBehaviour {
 				
 				// need to mathf.clamp the rotation y so we can't go too far up or down
 				rotationY = Mathf.Clamp(rotationY, -10f, 10f);				
-				mainCamera.eulerAngles = new Vector3(0.6430664f, rotationX, rotationY);
+				mainCamera.eulerAngles = new Vector3(0.6430664f + rotationY, rotationX, 0f);
 			print ("dkdkdkkdkdkdkd");
 			
 			

@@ -425,10 +425,14 @@ public class GameTests
 		Host.Run("load MainMenu");
 		Input.touches.Add(new Touch { deltaPosition = new Vector2(50, 500), phase = TouchPhase.Moved });
 		Host.Run("wait 0.2");
-		Input.touches.Clear();
 		Vector3 e = Host.Get("Main Camera").transform.eulerAngles;
-		Assert.Equal(10, e.z, 1);
+		Assert.Equal(10.6f, e.x, 1);
+		Assert.Equal(0, e.z, 1);
 		Assert.NotEqual(0, e.y);
+		Input.touches[0] = new Touch { phase = TouchPhase.Stationary };
+		Host.Run("wait 0.2");
+		Input.touches.Clear();
+		Assert.Equal(e.y, Host.Get("Main Camera").transform.eulerAngles.y);
 	}
 
 	[Fact]
