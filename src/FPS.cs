@@ -839,6 +839,10 @@ public class FPS : MonoBehaviour {
 		GooglePlayCenterWrapper.showAcievements();
 	}
 	
+	void OnDestroy(){
+		GooglePlayCenterWrapper.onSignInSucceededEvent -= onSignInSucceededEventListener;
+	}
+	
 	public void StartLoadingWeapon(int t) {
 		// The start-up sound is loaded by weapon name, from "Sound/<weapon>Starting".
 		sound_reloadWeapon1 = (AudioClip)Resources.Load("Sound/"+GameConstants.SelectedWeaponName+"Starting", typeof(AudioClip));

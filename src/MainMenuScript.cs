@@ -165,6 +165,10 @@ public class MainMenuScript : MonoBehaviour {
 		GooglePlayCenterWrapper.showAcievements ();		
 	}
 	
+	void OnDestroy () {
+		GooglePlayCenterWrapper.onSignInSucceededEvent -= onSignInSucceededEventListener;
+	}
+	
 	void AchievementButton_OnClickListener(GameObject sender) {
 		PlayButtonSound ();
 		if (GooglePlayCenterWrapper.isSignedIn()){			

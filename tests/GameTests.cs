@@ -67,6 +67,7 @@ public class GameTests
 	{
 		Fresh(true);
 		Host.Run("load MainMenu");
+		Host.Run("load MainMenu");
 		Host.Run("tap MoreButton");
 		Host.Run("tap FBlike");
 		Host.Run("tap RateUsButton");
@@ -74,7 +75,7 @@ public class GameTests
 		Assert.Contains("[url] market://details?id=" + AdNetworkID_Android.PACKAGE_NAME, log);
 		Host.Run("tap GameCenter");
 		Assert.True(GooglePlayCenterWrapper.isSignedIn());
-		Assert.Contains("[sign-in] showAcievements()", log);
+		Assert.Single(log.FindAll(l => l == "[sign-in] showAcievements()"));
 		Host.Run("tap PlayButton");
 		Assert.Equal("LevelSelectionScene", Application.loadedLevelName);
 		Host.Run("load MainMenu");

@@ -37,8 +37,12 @@ namespace UnityEngine
 		public static void Load(string name)
 		{
 			pendingLevel = null;
-			foreach (GameObject g in objects)
+			foreach (GameObject g in objects) {
+				foreach (Component c in g.components.ToArray())
+					if (c is MonoBehaviour && c.awoken)
+						Call((MonoBehaviour)c, "OnDestroy");
 				g.destroyed = true;
+			}
 			objects.Clear();
 			coroutines.Clear();
 			destroys.Clear();
