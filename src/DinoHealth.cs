@@ -11,7 +11,7 @@ public class DinoHealth : MonoBehaviour {
 		fullHealth = health;
 	}
 
-	void reduceHealth(float power)
+	void reduceHealth(int power)
 	{
 		health -= power;
 		transform.localScale = new Vector3(Mathf.Clamp(health / fullHealth, 0f, 1f), transform.localScale.y, transform.localScale.z);

@@ -1328,7 +1328,7 @@ public class FPS : MonoBehaviour {
 												
 												
 												// Mission failed, the player has killed the wrong target
-												float power = gunPower;
+												int power = gunPower;
 												print (hit.transform.root.name+"     "+targetName);
 												// A lethal shot on any root whose name does not
 												// contain this level's target name fails the mission
@@ -1655,7 +1655,7 @@ public class FPS : MonoBehaviour {
 		iTween.ValueTo(gameObject, hashTable1);
 	}
 	
-	public void UpdateFieldOfView(int view) {
+	public void UpdateFieldOfView(float view) {
 		Camera.main.fieldOfView = view;
 	}
 	

@@ -187,6 +187,7 @@ public class GameTests
 		Assert.Equal("0/1", Text("Text_Kill"));
 		Shoot("Deer1");
 		Assert.Equal("1/1", Text("Text_Kill"));
+		Assert.Equal(0, Host.Get("Deer1").transform.GetChild(1).GetChild(0).GetComponent<DinoHealth>().health);
 		Host.Run("wait 2");
 		Assert.True(Shown("gameover_complete_bg"));
 		Assert.Equal(500, PlayerPrefs.GetInt("totalcash"));

@@ -141,7 +141,11 @@ namespace UnityEngine
 				if (m == null || !(c is MonoBehaviour))
 					continue;
 				ParameterInfo[] p = m.GetParameters();
-				object result = m.Invoke(c, p.Length == 0 ? null : new object[] { value == null || p[0].ParameterType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, p[0].ParameterType) });
+				if (p.Length > 0 && value != null && !p[0].ParameterType.IsInstanceOfType(value)) {
+					Engine.output("[error] " + methodName + " takes " + p[0].ParameterType.Name + ", not " + value.GetType().Name);
+					continue;
+				}
+				object result = m.Invoke(c, p.Length == 0 ? null : new object[] { value });
 				if (result is IEnumerator)
 					((MonoBehaviour)c).StartCoroutine((IEnumerator)result);
 			}
