@@ -1251,7 +1251,7 @@ public class FPS : MonoBehaviour {
 										delay = 0f;
 									}
 									else if (GameConstants.SelectedWeaponName==WeaponSelectionScript.WeaponType.Mini.ToString()) {
-										delay = 10f;
+										delay = 1.0f;
 									}
 									StartCoroutine(shootTheBullet(delay));
 									

@@ -161,6 +161,9 @@ public class GameTests
 		Host.Run("tap BeginButton");
 		Host.Run("wait 1");
 		Assert.Equal("2:29", Text("Text_Time"));
+		Host.Run("key Space");
+		Host.Run("wait 1.1");
+		Assert.Equal("Single_Shot", fps.animation.playing);
 	}
 
 	[Fact]
