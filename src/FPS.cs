@@ -971,6 +971,7 @@ public class FPS : MonoBehaviour {
 			pause_objective_text.gameObject.SetActive (false);
 			
 			gameTimer.Resume();
+			audio_weaponReload.UnPause();
 			
 			objectiveDialog.SetActive (false);
 			
@@ -1016,6 +1017,7 @@ public class FPS : MonoBehaviour {
 			pause_objective_text.gameObject.SetActive (false);
 			
 			gameTimer.Resume();
+			audio_weaponReload.UnPause();
 			
 			GameObject[] m_Areas = GameObject.FindGameObjectsWithTag("Area");
 			

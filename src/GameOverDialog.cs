@@ -67,6 +67,7 @@ public class GameOverDialog : MonoBehaviour {
 	{
 			// Concatenating with an empty string turns the number into its text.
 			text_headshot_value.text = value + string.Empty;
+			headshots = value;
 	}
 
 	public int GetHeadshots()

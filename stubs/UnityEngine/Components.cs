@@ -50,12 +50,14 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1, minDistance = 1, maxDistance = 500;
 		public bool loop, playOnAwake = true, isPlaying;
+		bool paused;
 		public AudioRolloffMode rolloffMode;
-		public void Play() { isPlaying = true; }
-		public void PlayDelayed(float delay) { isPlaying = true; }
+		public void Play() { isPlaying = true; paused = false; }
+		public void PlayDelayed(float delay) { Play(); }
 		public void PlayOneShot(AudioClip clip) { }
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
+		public void Stop() { isPlaying = paused = false; }
+		public void Pause() { paused |= isPlaying; isPlaying = false; }
+		public void UnPause() { isPlaying |= paused; paused = false; }
 	}
 
 	public static class AudioListener { public static float volume = 1; }
