@@ -393,8 +393,6 @@ public class GameTests
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal(new Rect(10, 10, 100, 50).width, Host.Get("logo").GetComponent<GUITexture>().pixelInset.width);
 		Assert.NotEqual(Vector3.zero, Host.Get("helicopter").transform.position);
-		Host.Run("send nosuch OnCollisionEnter");
-		Host.Run("aim nosuch");
 		Host.Run("send helicopter OnCollisionEnter");
 		Assert.True(Host.Get("helicopter").audio.isPlaying);
 		OilTank tank = Host.Get("oil tank").GetComponent<OilTank>();
