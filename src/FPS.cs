@@ -1291,7 +1291,7 @@ public class FPS : MonoBehaviour {
 									isFirstBullet = false;
 								}
 								
-								if (Physics.Raycast (ray, out hit, (float)Mathf.Infinity)) {
+								if (Physics.Raycast (ray, out hit, Mathf.Infinity)) {
 									if (hit.collider != null) {
 										GameObject go = null;
 										
@@ -1757,10 +1757,10 @@ public class FPS : MonoBehaviour {
 				selectedCrosshair = crosshair;
 			}
 			
-			if (Physics.Raycast (ray, out hit, (float)Mathf.Infinity)) {
+			if (Physics.Raycast (ray, out hit, Mathf.Infinity)) {
 				if (hit.collider != null) {
-					if (((Transform)hit.collider.transform.root).tag ==  "Deer") {
-						Enemy e = ((Enemy)((Transform)hit.collider.transform.root).GetComponent ("Enemy"));
+					if (hit.collider.transform.root.tag ==  "Deer") {
+						Enemy e = (Enemy)hit.collider.transform.root.GetComponent ("Enemy");
 
 						if (e && !e.isHit) {
                             selectedCrosshair = crosshair2;

@@ -74,7 +74,7 @@ public class GameTimer : MonoBehaviour
 						// 40-pixel-high texture gives 38 before scaling.
 						offsetX = texture_.width * (offsetX / 100f);
 						offsetY = texture_.height * (offsetY / 100f);
-						GUI.DrawTexture(new Rect(Utils.getX(x), Utils.getY(y), Utils.getX(texture_.width), Utils.getY(texture_.height + offsetY)), (Texture)texture_);
+						GUI.DrawTexture(new Rect(Utils.getX(x), Utils.getY(y), Utils.getX(texture_.width), Utils.getY(texture_.height + offsetY)), texture_);
 				}
 
 				void DrawTimeBarBackground(float x, float y, Texture2D texture_, float offsetX, float offsetY)
@@ -89,7 +89,7 @@ public class GameTimer : MonoBehaviour
 								timebar_rect.width = Utils.getX(texture_gameplay_timebar.width) - (Utils.getX(offsetx) * (float)(Time.timeSinceLevelLoad - start -paused_seconds));
 						}
 						
-						GUI.DrawTexture(timebar_rect, (Texture)texture_);
+						GUI.DrawTexture(timebar_rect, texture_);
 				}
 
 				public void reset()
