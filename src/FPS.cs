@@ -376,12 +376,12 @@ public class FPS : MonoBehaviour {
 		GameConstants.totalKills = PlayerPrefs.GetInt("totalkills",0);
 		GameConstants.totalCash = PlayerPrefs.GetInt("totalcash",0);
 		healthBars = GameObject.FindGameObjectsWithTag("HealthBar");
-		GameObject hs = GameObject.Find("HeadshotText").gameObject;
+		GameObject hs = GameObject.Find("HeadshotText");
 		hs.renderer.material.color = new Color(1,1,1,0);
 		
 		
 		gamePauseDialog = GameObject.Find("GamePauseDialog").GetComponent<GamePauseDialog>();
-		gameOverDialog = GameObject.Find("GameOverDialog").gameObject.GetComponent<GameOverDialog>();
+		gameOverDialog = GameObject.Find("GameOverDialog").GetComponent<GameOverDialog>();
 		objectiveText = GameObject.Find("ObjectiveText");
 		
 		pauseButton = GameObject.Find("PauseButton").GetComponent<DialogButton>();
@@ -517,7 +517,7 @@ public class FPS : MonoBehaviour {
 		reloadButtonRect = new Rect(Screen.width - Utils.getX(reloadButton.width-60), Utils.getY(275), Utils.getY(reloadButton.width-80), Utils.getY(reloadButton.height-80));
 		
 		
-		scope = GameObject.Find("Scope").gameObject;
+		scope = GameObject.Find("Scope");
 		scope.SetActive(false);
 		
 		selectedCrosshair = crosshair;
@@ -1546,7 +1546,7 @@ public class FPS : MonoBehaviour {
 		
 		if (!scope.activeSelf) {
 			GameObject muzzle = (GameObject)Instantiate(muzzlePrefab, nosel.transform.position, nosel.transform.rotation);			
-			Destroy(muzzle.gameObject, 1.5f);
+			Destroy(muzzle, 1.5f);
 		}
 	}
 	

@@ -14,7 +14,7 @@ public class GamePlay : MonoBehaviour
 
 				void Start ()
 				{
-		string equippedWeapon = GameConstants.SelectedWeaponName.ToString();
+		string equippedWeapon = GameConstants.SelectedWeaponName;
 		for (int i = 0; i < playerWeaponsArray.Length; i++)
             {
 						// Only the first match is enabled; if no name matches, no weapon is

@@ -113,7 +113,7 @@ public class MainMenuScript : MonoBehaviour {
 			MelrovikAds.getInterestitial ("BackToMenu");
 		}
 		// Unity ***: Finding RatingDialog game Object
-		ratingDialog = GameObject.Find ("RatingDialog").gameObject;
+		ratingDialog = GameObject.Find ("RatingDialog");
 		ratingDialog.SetActive (false);
 		
 		if (PlayerPrefs.GetInt ("rateus", 0) == 1 && PlayerPrefs.GetInt ("rateus", 0) != -1) {
@@ -197,7 +197,7 @@ public class MainMenuScript : MonoBehaviour {
 			GameObject[] buttons= GameObject.FindGameObjectsWithTag("Button");
 			for(int i=0,len=buttons.Length;i<len;i++ ){
 				GameObject button = buttons[i];
-				button.gameObject.GetComponent<DialogButton>().SetActive(false);
+				button.GetComponent<DialogButton>().SetActive(false);
 			}
 			
 		}
@@ -211,7 +211,7 @@ public class MainMenuScript : MonoBehaviour {
 		// Unity ***: Enable Mission Selection Buttons		
 		for(int i=0;i<len;i++ ){
 			GameObject button = buttons[i];
-			button.gameObject.GetComponent<DialogButton>().SetActive(true);
+			button.GetComponent<DialogButton>().SetActive(true);
 		}	
 		
 	}
