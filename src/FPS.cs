@@ -557,7 +557,6 @@ public class FPS : MonoBehaviour {
 		animation.Stop();
 		
 		Utils.makeMultiresObject(objectiveText.transform);
-		float perc = objectiveText.transform.localPosition.y;
 		
 		objectiveText.GetComponent<TextMesh>().text = GameConstants.currentObjectiveText;
 		
@@ -618,7 +617,6 @@ public class FPS : MonoBehaviour {
 		// turned into a failure. Success therefore needs the kill within the first 60 s.
 		int mm1 = mm * 60;
 		int ss1 = ss - seconds;
-		int totalSecondsElapsed = mm1+ss1;
 		
 		int totalTimeAllotted = LevelSelection.timeMinutes [GameConstants.levelNo - 1] * 60 + LevelSelection.timeSeconds [GameConstants.levelNo - 1];
 		int totalSecondsToKill = minutesTokill * 60 + secondsTokill;

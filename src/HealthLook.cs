@@ -19,7 +19,6 @@ public class HealthLook : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 			transform.LookAt(mainCamera.transform);
-			float sizeOffset = this.sizeOffset;
 			float scale = (Camera.main.transform.position - transform.position).magnitude;
 			// Example: at distance 20 with sizeOffset 10, the scale is 2 on every axis; a
 			// sizeOffset of zero divides by zero.
