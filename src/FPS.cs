@@ -1142,9 +1142,9 @@ public class FPS : MonoBehaviour {
 					
 					ray = Camera.main.ViewportPointToRay(new Vector3(xFac, yFac, 0));
 					Debug.DrawRay(ray.origin, ray.direction * 1000);
-					int a = Input.touchCount;
+					int touchCount = Input.touchCount;
 					isFiring = false;
-					if (a > 0)
+					if (touchCount > 0)
 					{
 						
 						for (var i = 0; i<Input.touchCount; i++) {
@@ -1166,7 +1166,7 @@ public class FPS : MonoBehaviour {
 					}
 					// isFiring is worked out again each frame from any touch that is down or
 					// moving on the fire button.
-					for (int i=0; i<a; i++) {
+					for (int i=0; i<touchCount; i++) {
 						
 						Touch touch = Input.GetTouch(i);
 						if (touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Moved) {
