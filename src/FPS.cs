@@ -1419,7 +1419,7 @@ public class FPS : MonoBehaviour {
 																// The bullet is created from the inactive prefab and
 																// activated only after it is positioned, so it does
 																// not run from the origin.
-																GameObject newBullet = (GameObject)Instantiate(prefab_bullet, nosel.transform.position, nosel.transform.rotation);
+																GameObject newBullet = (GameObject)Instantiate(prefab_bullet, nosel.position, nosel.rotation);
 																// Enable bullet at last
 																newBullet.SetActive(true);
 																Bullet bullet = newBullet.GetComponent<Bullet>();
@@ -1543,7 +1543,7 @@ public class FPS : MonoBehaviour {
 		animation.Play("Single_Shot");
 		
 		if (!scope.activeSelf) {
-			GameObject muzzle = (GameObject)Instantiate(muzzlePrefab, nosel.transform.position, nosel.transform.rotation);			
+			GameObject muzzle = (GameObject)Instantiate(muzzlePrefab, nosel.position, nosel.rotation);			
 			Destroy(muzzle, 1.5f);
 		}
 	}
